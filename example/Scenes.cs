@@ -42,7 +42,8 @@ public static class Scenes
         enemyBullet.speed = 5f;
         enemyBullet.DamagePower = 2;
         enemyBullet.explosion = explosion.transform;
-        GameObject pickup = Template("LevelUp", "Untagged");
+        GameObject pickup = Host.Template("LevelUp");
+        pickup.AddComponent<CircleCollider2D>();
         LevelUp_script levelUp = pickup.AddComponent<LevelUp_script>();
         levelUp.Effect = Effect("LevelUpEffect").transform;
         levelUp.SecondLevel = new Sprite { name = "Tank2" };

@@ -289,6 +289,7 @@ namespace UnityEngine
         static void Remove(GameObject target)
         {
             target.destroyed = true;
+            target.components.ForEach(c => c.destroyed = true);
             GameObject.scene.Remove(target);
             target.transform.children.ForEach(c => Remove(c.gameObject));
         }
