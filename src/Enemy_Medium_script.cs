@@ -54,7 +54,7 @@ public class Enemy_Medium_script : MonoBehaviour
                 FindObjectOfType<AudioManager>().Play("EnemyShot");
                 Timeshoot += 1;
             }
-            else
+            else if (Timeshoot++ == 3)
                 StartCoroutine(ShootDelay());
             CanShoot = false;
             StartCoroutine(BetweenShots());
