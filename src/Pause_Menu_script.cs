@@ -25,6 +25,7 @@ public class Pause_Menu_script : MonoBehaviour
         FindObjectOfType<AudioManager>().Play("ButtonClick");
         // Time must be unpaused before loading or the next scene starts frozen.
         Time.timeScale = 1f;
+        Player_Canvas_script.GameIsPaused = false;
         SceneManager.LoadScene(0);
         Data_script.current_Enemy_Kills = 0;
         Data_script.current_score = 0;
@@ -33,6 +34,7 @@ public class Pause_Menu_script : MonoBehaviour
     {
         FindObjectOfType<AudioManager>().Play("ButtonClick");
         Time.timeScale = 1f;
+        Player_Canvas_script.GameIsPaused = false;
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         Data_script.current_Enemy_Kills = 0;
         Data_script.current_score = 0;
