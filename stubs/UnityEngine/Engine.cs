@@ -303,8 +303,7 @@ namespace UnityEngine
             {
                 return;
             }
-            GameObject.scene.ForEach(g => g.destroyed = true);
-            GameObject.scene.Clear();
+            GameObject.scene.ToList().ForEach(Remove);
             coroutines.Clear();
             destroys.Clear();
             Physics2D.touching.Clear();
