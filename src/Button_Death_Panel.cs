@@ -18,6 +18,8 @@ public class Button_Death_Panel : MonoBehaviour
     public void GoToMenu()
     {
         FindObjectOfType<AudioManager>().Play("ButtonClick");
+        Time.timeScale = 1f;
+        Player_Canvas_script.GameIsPaused = false;
         // LoadScene completes next frame, so the counters below are reset before the new scene
         // starts.
         SceneManager.LoadScene(0);
@@ -26,6 +28,8 @@ public class Button_Death_Panel : MonoBehaviour
     }
     public void NextLevel()
     {
+        Time.timeScale = 1f;
+        Player_Canvas_script.GameIsPaused = false;
         // Assumes the next level is the following build index.
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         Data_script.current_Enemy_Kills = 0;
@@ -34,6 +38,8 @@ public class Button_Death_Panel : MonoBehaviour
     public void ReloadCurrentScene()
     {
         FindObjectOfType<AudioManager>().Play("ButtonClick");
+        Time.timeScale = 1f;
+        Player_Canvas_script.GameIsPaused = false;
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
         Data_script.current_Enemy_Kills = 0;
         Data_script.current_score = 0;

@@ -50,10 +50,14 @@ public class Player_Health_Manager : MonoBehaviour
     public void Damage(int damage_power)
     {
         HealthLevel -= damage_power;
-        // Slider is only updated for non-negative health so it does not go below zero.
+        // Below zero health the slider shows zero.
         if (HealthLevel >= 0)
         {
             Health_Level_Slider.value = HealthLevel;
+        }
+        else
+        {
+            Health_Level_Slider.value = 0;
         }
     }
 }

@@ -21,6 +21,7 @@ public class Score_Manager : MonoBehaviour
         if (score < 0)
         {
             score = 0;
+            Data_script.current_score = 0;
         }
         else
         {

@@ -191,7 +191,7 @@ public class JobTests
         Assert.Equal((18f, 18f, 1), (health.HealthLevel, slider.value, Play.Count("BulletInTank")));
         Assert.Equal(1, Play.Explosions(-0.6f, -5f));
         health.Damage(20);
-        Assert.Equal((-2f, 18f), (health.HealthLevel, slider.value));
+        Assert.Equal((-2f, 0f), (health.HealthLevel, slider.value));
     }
 
     [Fact]
@@ -233,9 +233,11 @@ public class JobTests
             Play.Frame(3);
             Assert.Equal("Kills: 1", Play.Text("Kills"));
             Assert.Equal("SCORE: 150", Play.Text("SCORE"));
+            Host.Press(KeyCode.Escape);
+            Play.Frame();
             typeof(Button_Death_Panel).GetMethod(button).Invoke(Object.FindObjectOfType<Button_Death_Panel>(), null);
             Play.Frame();
-            Assert.Equal((scene, 0, 0), (SceneManager.GetActiveScene().buildIndex, Data_script.current_score, Data_script.current_Enemy_Kills));
+            Assert.Equal((scene, 0, 0, 1f, false), (SceneManager.GetActiveScene().buildIndex, Data_script.current_score, Data_script.current_Enemy_Kills, Time.timeScale, Player_Canvas_script.GameIsPaused));
         }
     }
 
@@ -342,7 +344,7 @@ public class JobTests
         Assert.Equal("250", hud.text);
         Score_Manager.AddPoints(-400);
         Play.Frame(2);
-        Assert.Equal((0, "0"), (Score_Manager.score, hud.text));
+        Assert.Equal((0, "0", 0), (Score_Manager.score, hud.text, Data_script.current_score));
     }
 
     [Fact]
