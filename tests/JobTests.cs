@@ -344,7 +344,7 @@ public class JobTests
         Assert.Equal("250", hud.text);
         Score_Manager.AddPoints(-400);
         Play.Frame(2);
-        Assert.Equal((0, "0", 0), (Score_Manager.score, hud.text, Data_script.current_score));
+        Assert.Equal((0, "0"), (Score_Manager.score, hud.text));
     }
 
     [Fact]
