@@ -36,10 +36,10 @@ public class Starting_script : MonoBehaviour
             }
             times -= 1;
             count = false;
-            StartCoroutine(ShootDelay());
+            StartCoroutine(CountDelay());
         }
     }
-    private IEnumerator ShootDelay()
+    private IEnumerator CountDelay()
     {
         yield return new WaitForSeconds(1f);
         count = true;
