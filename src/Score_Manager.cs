@@ -25,7 +25,7 @@ public class Score_Manager : MonoBehaviour
         }
         else
         {
-            text.text = string.Empty + score;
+            text.text = score.ToString();
         }
     }
     
