@@ -8,8 +8,8 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// One test a job of ../shared/jobs.md, in its order, then the rules that the jobs rest on.
-public class JobTests
+// One test for each thing the game does, then the rules that they rest on.
+public class GameTests
 {
     [Fact]
     public void DifficultyLabelFollowsTheSliderAndTheMenuMusicPlays()
